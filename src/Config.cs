@@ -1,0 +1,15 @@
+/// <summary>
+/// Static settings shared by C# and the scripts (through ConfigWrap). DataPath is the folder the
+/// scripts are loaded from.
+/// </summary>
+public class Config
+{
+    public static string ResPath = "";
+    public static string DataPath = "";
+    public static int VersionCode = 0;
+    public static string VersionName = "";
+    public static string Version = "";
+    public static string BaseVersion = "";
+    public static string ResUrl = "";
+    public static string platform = "";
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using LuaInterface;
+using UnityEngine;
+
+/// <summary>
+/// Owns the Lua state and sets the program going: it binds the C# classes, registers the Cs*
+/// functions, lets require find scripts under Config.DataPath, runs main.lua and fills the GUI
+/// table. Errors from calls into Lua are kept and handed to the script's ErrorLog on the next frame.
+/// </summary>
+public class LuaManager : MonoBehaviour
+{
+    public static IntPtr luaState;
+    public static LuaState mLua;
+    public static bool IsInit = false;
+
+    private static List<LuaError> errors = new List<LuaError>();
+
+    void Start()
+    {
+        IsInit = false;
+        errors.Clear();
+        mLua = new LuaState();
+        luaState = mLua.L;
+        LuaBinder.Bind(luaState);
+        BaseManager.init();
+        try
+        {
+            mLua.DoString("table.insert(package.searchers, 2, CSLoader)", "=LuaManager");
+            mLua.DoString("require 'main'", "=LuaManager");
+        }
+        catch (LuaException e)
+        {
+            AddError(new LuaError { error = e.Message, traceBack = e.traceback });
+        }
+        GuiManager.init();
+        IsInit = true;
+    }
+
+    void OnDestroy()
+    {
+        IsInit = false;
+    }
+
+    /// <summary>The global Lua function of that name, or null.</summary>
+    public static LuaFunction GetFunction(string name)
+    {
+        return mLua == null ? null : mLua[name] as LuaFunction;
+    }
+
+    /// <summary>Calls the function protected; a Lua error is kept for ErrorLog.</summary>
+    public static object[] CallFunction(LuaFunction func, params object[] args)
+    {
+        if (func == null)
+        {
+            return null;
+        }
+        try
+        {
+            return func.Call(args);
+        }
+        catch (LuaException e)
+        {
+            AddError(new LuaError { error = e.Message, traceBack = e.traceback });
+            return null;
+        }
+    }
+
+    public static object[] CallFunction(string name)
+    {
+        LuaFunction func = GetFunction(name);
+        object[] result = CallFunction(func);
+        if (func != null)
+        {
+            func.Dispose();
+        }
+        return result;
+    }
+
+    public static void AddError(LuaError error)
+    {
+        errors.Add(error);
+    }
+
+    /// <summary>Hands each pending error to the Lua function ErrorLog, or to the log without one.</summary>
+    public static void UpdatePushError()
+    {
+        LuaError[] pending = errors.ToArray();
+        errors.Clear();
+        foreach (LuaError e in pending)
+        {
+            string text = e.error + "\n" + e.traceBack;
+            LuaFunction func = GetFunction("ErrorLog");
+            if (func == null)
+            {
+                Debug.Log(text);
+                continue;
+            }
+            CallFunction(func, text);
+            func.Dispose();
+        }
+    }
+}
