@@ -31,6 +31,7 @@ public static class Player
     public static GameObject Begin(string luaFolder)
     {
         Config.DataPath = luaFolder;
+        Config.NetworkCheckHost = "127.0.0.1";
         Time.time = 0;
         started.Clear();
         GameObject main = new GameObject("Main");

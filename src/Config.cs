@@ -12,4 +12,7 @@ public class Config
     public static string BaseVersion = "";
     public static string ResUrl = "";
     public static string platform = "";
+
+    /// <summary>The host HHSocket looks up to learn whether the network is IPv6.</summary>
+    public static string NetworkCheckHost = "baidu.com";
 }

@@ -41,7 +41,7 @@ public class HHSocket
         mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
         //固定检查本地是否支持IPv6
-        IPAddress[] ipv6s = Dns.GetHostAddresses("baidu.com");
+        IPAddress[] ipv6s = Dns.GetHostAddresses(Config.NetworkCheckHost);
 
         //检查是否是IPv6网络
         if(ipv6s[0].AddressFamily == AddressFamily.InterNetworkV6){
