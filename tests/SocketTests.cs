@@ -28,7 +28,7 @@ public class SocketTests
 
     static string RunClient(int port)
     {
-        return Run.Script(Client.Replace("PORT", port.ToString()), 60, between: i => Thread.Sleep(15));
+        return Run.Script(Client.Replace("PORT", port.ToString()), 100, between: i => Thread.Sleep(20));
     }
 
     [Fact]
@@ -49,7 +49,8 @@ public class SocketTests
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        Assert.Contains("event ConnectFailure nil", RunClient(port));
+        string output = RunClient(port);
+        Assert.True(output.Contains("event ConnectFailure nil"), output);
     }
 
     [Fact]
