@@ -765,14 +765,16 @@ public class BaseManager
         LuaDLL.lua_pop(luaState, 2);
 
         int count = PE1.particleCount;
+        // The particles array is a copy, so it is read once, each particle is moved in it, and it
+        // is given back to the emitter.
+        Particle[] particles = PE1.particles;
         for (int i = 0; i < count; ++i)
         {
-            // The particles array is read again for each particle. Writing to an element of that
-            // array changes only the copy, not the emitter's particles.
-            tVector3 = PE1.particles[i].position;
+            tVector3 = particles[i].position;
             tVector3.x += l1;
-            PE1.particles[i].position = tVector3;
+            particles[i].position = tVector3;
         }
+        PE1.particles = particles;
 
         return 0;
     }
