@@ -304,6 +304,7 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient();
+        readonly System.Threading.CancellationTokenSource cancel = new System.Threading.CancellationTokenSource();
         readonly Task<byte[]> task;
         public readonly string url;
 
@@ -311,15 +312,16 @@ namespace UnityEngine
         {
             this.url = url;
             task = url.StartsWith("http://") || url.StartsWith("https://")
-                ? http.GetByteArrayAsync(url)
+                ? http.GetByteArrayAsync(url, cancel.Token)
                 : Task.Run(() => File.ReadAllBytes(url.StartsWith("file://") ? url.Substring(7) : url));
         }
 
         public bool isDone { get { return task.IsCompleted; } }
-        public string error { get { return task.IsFaulted ? task.Exception.InnerException.Message : null; } }
+        public string error { get { return task.IsFaulted ? task.Exception.InnerException.Message : task.IsCanceled ? "stopped" : null; } }
         public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
-        public void Dispose() { }
+        /// <summary>Stops a download still running.</summary>
+        public void Dispose() { cancel.Cancel(); }
     }
 
     /// <summary>A bundle that holds the bytes it was made from; its main asset is a TextAsset of them.</summary>
