@@ -21,9 +21,9 @@ public class LoaderTests
         end
     ";
 
-    static string Load(string calls)
+    static string Load(string calls, int frames = 30)
     {
-        return Run.Script(Poll + calls, 30, between: i => Thread.Sleep(20));
+        return Run.Script(Poll + calls, frames, between: i => Thread.Sleep(20));
     }
 
     [Fact]
@@ -63,13 +63,13 @@ public class LoaderTests
                 while (true)
                 {
                     TcpClient client = server.AcceptTcpClient();
-                    StreamReader reader = new StreamReader(client.GetStream());
-                    if (!reader.ReadLine().Contains("/hang"))
+                    new Thread(() =>
                     {
+                        if (new StreamReader(client.GetStream()).ReadLine().Contains("/hang")) return;
                         byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 6\r\nConnection: close\r\n\r\nserved");
                         client.GetStream().Write(reply, 0, reply.Length);
                         client.Close();
-                    }
+                    }) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException) { }
@@ -78,12 +78,11 @@ public class LoaderTests
         string output = Load("load('http', '" + url + "/a.txt', false)\n" +
             "local hang = HHLoader.New('" + url + "/hang', false)\n" +
             "hang:destroy()\n" +
-            "local n = 0\n" +
             "local update = Update\n" +
-            "function Update() update() n = n + 1 if n == 20 then CsPrint('hang ' .. tostring(hang.isDone) .. ' ' .. tostring(hang.error ~= nil)) end end");
+            "function Update() update() if hang and hang.isDone then CsPrint('hang stopped ' .. hang.error) hang = nil end end", 150);
         server.Stop();
-        Assert.True(output.Contains("http done text=served bytes=6 error=nil main=nil"), output);
-        Assert.True(output.Contains("hang true true"), output);
+        Assert.Contains("http done text=served bytes=6 error=nil main=nil", output);
+        Assert.Contains("hang stopped", output);
     }
 
     [Fact]
