@@ -32,10 +32,10 @@ public class DelegateTests
         string output = Run.Script(Made + @"
             CsPrint('compare ' .. compare(left, right) .. ' ' .. compare(right, left))
             local filter = DelegateFactory.System_Reflection_TypeFilter(function(t, criteria) return tostring(t) == 'System.ICloneable' end)
-            local found = cs_Base:RunFunc('System.Type', 'FindInterfaces', CsFindType('System.String'), cs_Base:NewObjectArr(2, filter), nil, nil, nil)
+            local found = cs_Base:RunFunc('System.Type', 'FindInterfaces', CsFindType('System.String'), CsInitObjectArr('object', filter, 'object', nil), nil, nil, nil)
             CsPrint('found ' .. found.Length .. ' ' .. tostring(found[0]))");
         Assert.True(output.Contains("compare -7 7"), output);
-        Assert.Contains("found 1 System.ICloneable", output);
+        Assert.True(output.Contains("found 1 System.ICloneable"), output);
     }
 
     [Fact]
