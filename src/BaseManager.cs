@@ -515,7 +515,7 @@ public class BaseManager
         string clip = LuaDLL.lua_tostring(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 
-        tAnimation.Play(clip);
+        LuaDLL.lua_pushboolean(luaState, tAnimation.Play(clip));
 
         return 1;
     }
