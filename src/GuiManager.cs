@@ -100,6 +100,7 @@ public class GuiManager : MonoBehaviour
     private static LuaCSFunction CSDrawTextureFunc_3;
     private static LuaCSFunction CSLabelFunc_1;
     private static LuaCSFunction CSLabelFunc_2;
+    private static LuaCSFunction CSButtonFunc_1;
     private static LuaCSFunction CSButtonFunc_2;
     private static LuaCSFunction CSPasswordFieldFunc;
     private static LuaCSFunction CSTextFieldFunc;
@@ -149,6 +150,11 @@ public class GuiManager : MonoBehaviour
         CSLabelFunc_2 = new LuaCSFunction(Label_2);
         LuaDLL.lua_pushstring(LuaManager.luaState, "CSLabelFunc_2");
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CSLabelFunc_2);
+        LuaDLL.lua_settable(LuaManager.luaState, -3);
+
+        CSButtonFunc_1 = new LuaCSFunction(Button_1);
+        LuaDLL.lua_pushstring(LuaManager.luaState, "CSButtonFunc_1");
+        LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CSButtonFunc_1);
         LuaDLL.lua_settable(LuaManager.luaState, -3);
 
         CSButtonFunc_2 = new LuaCSFunction(Button_2);

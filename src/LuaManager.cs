@@ -37,9 +37,13 @@ public class LuaManager : MonoBehaviour
         IsInit = true;
     }
 
+    /// <summary>Closes the Lua state with the scene.</summary>
     void OnDestroy()
     {
         IsInit = false;
+        mLua.Dispose();
+        mLua = null;
+        luaState = IntPtr.Zero;
     }
 
     /// <summary>The global Lua function of that name, or null.</summary>

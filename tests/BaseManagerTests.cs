@@ -106,8 +106,6 @@ public class BaseManagerTests
                 };
                 Input.keysDown.Add(KeyCode.Space);
             });
-        Input.touches = new Touch[0];
-        Input.keysDown.Clear();
         Assert.Contains("mouse (3.0, 4.0, 0.0) touches 2 2", output);
         Assert.Contains("touch true info 1,2,5,6", output);
         Assert.Contains("moved 1,2,0,0 / 7,8,1,-1", output);

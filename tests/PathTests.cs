@@ -93,7 +93,7 @@ public class PathTests
         Assert.Contains("offset 15,16,13,14,11,12", output);
         Assert.Contains("hinder false true", output);
         PathFindManager manager = null;
-        Run.Script(Map, setup: () => { }, between: i => manager = (PathFindManager)LuaManager.mLua["manager"]);
+        Run.Script(Map, 3, between: i => { if (i == 2) manager = (PathFindManager)LuaManager.mLua["manager"]; });
         Point moved = manager.NearValidPoint(55, 15);
         Assert.Equal((45, 15), (moved.X, moved.Y));
         Assert.Equal((12, 13), (manager.NearValidPoint(12, 13).X, manager.NearValidPoint(12, 13).Y));

@@ -40,6 +40,10 @@ public static class Run
         StringWriter output = new StringWriter();
         string cwd = Directory.GetCurrentDirectory();
         Console.SetOut(output);
+        Input.mousePosition = Vector3.zero;
+        Input.touches = new Touch[0];
+        Input.keysDown.Clear();
+        Event.current = new Event();
         Directory.SetCurrentDirectory(PlayerDir);
         try
         {
@@ -50,10 +54,10 @@ public static class Run
                 if (between != null) between(i);
                 Player.Frame();
             }
-            Player.End();
         }
         finally
         {
+            Player.End();
             Directory.SetCurrentDirectory(cwd);
             Console.SetOut(console);
         }

@@ -93,15 +93,15 @@ namespace LuaInterface
 
         internal void Push(Lua target)
         {
-            if (lua == null) target.PushNil();
+            if (lua == null || lua.Handle == IntPtr.Zero) target.PushNil();
             else target.RawGetInteger(LuaRegistry.Index, reference);
         }
 
-        /// <summary>Calls the function protected and gives its results; a released function does
-        /// nothing and gives null.</summary>
+        /// <summary>Calls the function protected and gives its results; a released function, or one
+        /// of a closed state, does nothing and gives null.</summary>
         public object[] Call(params object[] args)
         {
-            if (lua == null) return null;
+            if (lua == null || lua.Handle == IntPtr.Zero) return null;
             int top = lua.GetTop();
             Push(lua);
             if (args != null) foreach (object arg in args) ObjectTranslator.PushVar(lua.Handle, arg);
@@ -115,7 +115,7 @@ namespace LuaInterface
         public void Dispose()
         {
             if (lua == null) return;
-            lua.Unref(LuaRegistry.Index, reference);
+            if (lua.Handle != IntPtr.Zero) lua.Unref(LuaRegistry.Index, reference);
             lua = null;
         }
     }

@@ -138,9 +138,13 @@ return {
             return e.GetType().FullName + ": " + e.Message;
         }
 
+        /// <summary>Called while a state closes too, so it reads the box without KeraLua's wrapper.</summary>
+        [DllImport("lua54", CallingConvention = CallingConvention.Cdecl)]
+        static extern IntPtr lua_touserdata(IntPtr L, int index);
+
         static int FunctionGc(IntPtr L)
         {
-            functions.Remove(Marshal.ReadInt32(Lua.FromIntPtr(L).ToUserData(1)));
+            functions.Remove(Marshal.ReadInt32(lua_touserdata(L, 1)));
             return 0;
         }
 
@@ -184,7 +188,7 @@ return {
 
         static int ObjectGc(IntPtr L)
         {
-            int id = Marshal.ReadInt32(Lua.FromIntPtr(L).ToUserData(1));
+            int id = Marshal.ReadInt32(lua_touserdata(L, 1));
             object o;
             int current;
             if (objects.TryGetValue(id, out o) && ids.TryGetValue(o, out current) && current == id) ids.Remove(o);
@@ -262,10 +266,12 @@ return {
             for (Type t = type; t != null; t = t.BaseType)
             {
                 if (!classes.ContainsKey(t) || !PushClassTable(lua, t)) continue;
-                lua.PushString("__eq");
-                LuaType found = lua.RawGet(-2);
-                if (found == LuaType.Function) lua.SetField(-3, "__eq");
-                else lua.Pop(1);
+                foreach (string name in new[] { "__eq", "__tostring" })
+                {
+                    lua.PushString(name);
+                    if (lua.RawGet(-2) == LuaType.Function) lua.SetField(-3, name);
+                    else lua.Pop(1);
+                }
                 lua.Pop(1);
                 break;
             }

@@ -14,7 +14,7 @@ namespace UnityEngine
 
     public class GUIContent
     {
-        public string text;
+        public string text { get; set; }
         public GUIContent() { }
         public GUIContent(string text) { this.text = text; }
     }
