@@ -21,9 +21,9 @@ public class LoaderTests
         end
     ";
 
-    static string Load(string calls, int frames = 30)
+    static string Load(string calls, string until)
     {
-        return Run.Script(Poll + calls, frames, between: i => Thread.Sleep(20));
+        return Run.Script(Poll + calls, 500, between: i => Thread.Sleep(10), until: until);
     }
 
     [Fact]
@@ -31,7 +31,7 @@ public class LoaderTests
     {
         string file = System.IO.Path.Combine(Run.NewFolder(), "data.txt");
         File.WriteAllText(file, "hello file");
-        string output = Load("load('file', 'file://" + file + "', false)");
+        string output = Load("load('file', 'file://" + file + "', false)", "file done");
         Assert.Contains("file started false", output);
         Assert.Contains("file done text=hello file bytes=10 error=nil main=nil", output);
     }
@@ -39,7 +39,7 @@ public class LoaderTests
     [Fact]
     public void MissingFileGivesAnError()
     {
-        string output = Load("load('missing', 'file:///no/such/file.txt', false)");
+        string output = Load("load('missing', 'file:///no/such/file.txt', false)", "missing done");
         Assert.Matches("missing done text= bytes=0 error=.*file.txt", output);
     }
 
@@ -48,7 +48,7 @@ public class LoaderTests
     {
         string file = System.IO.Path.Combine(Run.NewFolder(), "bundle.bin");
         File.WriteAllText(file, "bundled");
-        Assert.Contains("bundle done text=bundled bytes=7 error=nil main=bundled", Load("load('bundle', '" + file + "', true)"));
+        Assert.Contains("bundle done text=bundled bytes=7 error=nil main=bundled", Load("load('bundle', '" + file + "', true)", "bundle done"));
     }
 
     [Fact]
@@ -79,7 +79,9 @@ public class LoaderTests
             "local hang = HHLoader.New('" + url + "/hang', false)\n" +
             "hang:destroy()\n" +
             "local update = Update\n" +
-            "function Update() update() if hang and hang.isDone then CsPrint('hang stopped ' .. hang.error) hang = nil end end", 150);
+            "function Update() update() if hang and hang.isDone then CsPrint('hang stopped ' .. hang.error) hang = nil end end\n" +
+            "local update2 = Update\n" +
+            "function Update() update2() if not hang and not next(pending) then CsPrint('all done') end end", "all done");
         server.Stop();
         Assert.Contains("http done text=served bytes=6 error=nil main=nil", output);
         Assert.Contains("hang stopped", output);

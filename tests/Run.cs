@@ -28,8 +28,9 @@ public static class Run
     }
 
     /// <summary>Runs frames of the player on the given script (or folder); setup builds the scene
-    /// after the start and between is called before each later frame.</summary>
-    public static string Script(string mainLua, int frames = 2, Action setup = null, Action<int> between = null, string folder = null)
+    /// after the start, between is called before each later frame, and the frames stop early once
+    /// the output shows what until waits for.</summary>
+    public static string Script(string mainLua, int frames = 2, Action setup = null, Action<int> between = null, string folder = null, string until = null)
     {
         if (folder == null)
         {
@@ -49,7 +50,7 @@ public static class Run
         {
             Player.Begin(folder);
             if (setup != null) setup();
-            for (int i = 1; i < frames; i++)
+            for (int i = 1; i < frames && (until == null || !output.ToString().Contains(until)); i++)
             {
                 if (between != null) between(i);
                 Player.Frame();

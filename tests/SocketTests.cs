@@ -26,16 +26,16 @@ public class SocketTests
             if CsSocketConnected(s) and not sent then sent = true send(10, 'first') send(11, 'second') end
         end";
 
-    static string RunClient(int port)
+    static string RunClient(int port, string until)
     {
-        return Run.Script(Client.Replace("PORT", port.ToString()), 100, between: i => Thread.Sleep(20));
+        return Run.Script(Client.Replace("PORT", port.ToString()), 500, between: i => Thread.Sleep(10), until: until);
     }
 
     [Fact]
     public void TwoMessagesGoToTheServerAndComeBack()
     {
         GameServer server = new GameServer(0, 0);
-        string output = RunClient(server.Port);
+        string output = RunClient(server.Port, "body second");
         server.Stop();
         Assert.Contains("event ConnectSuccess nil", output);
         Assert.Contains("recv type 10 body first", output);
@@ -49,7 +49,7 @@ public class SocketTests
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        string output = RunClient(port);
+        string output = RunClient(port, "ConnectFailure");
         Assert.True(output.Contains("event ConnectFailure nil"), output);
     }
 
@@ -68,7 +68,7 @@ public class SocketTests
                 Thread.Sleep(1000);
             }
         }) { IsBackground = true }.Start();
-        string output = RunClient(((IPEndPoint)listener.LocalEndpoint).Port);
+        string output = RunClient(((IPEndPoint)listener.LocalEndpoint).Port, "Disconnect");
         listener.Stop();
         Assert.Contains("event Disconnect receive 30K date!39996", output);
     }
