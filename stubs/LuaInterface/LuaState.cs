@@ -74,7 +74,10 @@ namespace LuaInterface
                 lua.Pop(1);
                 throw new LuaException(message, null);
             }
-            return new LuaFunction(lua, lua.Ref(LuaRegistry.Index)).Call();
+            using (LuaFunction chunkFunction = new LuaFunction(lua, lua.Ref(LuaRegistry.Index)))
+            {
+                return chunkFunction.Call();
+            }
         }
 
         public void Dispose() { lua.Close(); }

@@ -237,14 +237,12 @@ return {
                 case bool b: lua.PushBoolean(b); return;
                 case string s: lua.PushString(s); return;
                 case LuaFunction f: f.Push(lua); return;
-                case LuaCSFunction c: PushFunction(L, c); return;
             }
             if (o.GetType().IsPrimitive && !(o is char) && !(o is IntPtr) && !(o is UIntPtr))
             {
                 LuaDLL.lua_pushnumber(L, Convert.ToDouble(o));
                 return;
             }
-            if (o is decimal) { LuaDLL.lua_pushnumber(L, Convert.ToDouble(o)); return; }
             PushObject(L, o);
         }
 
