@@ -89,18 +89,25 @@ public class LuaManager : MonoBehaviour
     /// <summary>Hands each pending error to the Lua function ErrorLog, or to the log without one.</summary>
     public static void UpdatePushError()
     {
+        if (errors.Count == 0)
+        {
+            return;
+        }
         LuaError[] pending = errors.ToArray();
         errors.Clear();
+        LuaFunction func = GetFunction("ErrorLog");
         foreach (LuaError e in pending)
         {
             string text = e.error + "\n" + e.traceBack;
-            LuaFunction func = GetFunction("ErrorLog");
             if (func == null)
             {
                 Debug.Log(text);
                 continue;
             }
             CallFunction(func, text);
+        }
+        if (func != null)
+        {
             func.Dispose();
         }
     }
