@@ -1,6 +1,7 @@
 // The host's part, in place of the engine: it loads the scene and runs its frames. A frame runs, for
 // every enabled behaviour of every active object, Start once, then Update, LateUpdate, and OnGUI
-// for a Layout and a Repaint event; methods are found by name, as the engine does.
+// for a Layout and a Repaint event on those already started; methods are found by name, as the
+// engine does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +48,12 @@ public static class Player
             .Where(b => b != null && b.enabled && b.gameObject.activeInHierarchy).ToArray();
     }
 
+    /// <summary>The live behaviours whose Start has run; one added during a frame waits for the next.</summary>
+    static MonoBehaviour[] Started()
+    {
+        return Live().Where(started.Contains).ToArray();
+    }
+
     static void Call(MonoBehaviour b, string method)
     {
         if (b == null) return;
@@ -68,12 +75,12 @@ public static class Player
         {
             if (started.Add(b)) Call(b, "Start");
         }
-        foreach (MonoBehaviour b in Live()) Call(b, "Update");
-        foreach (MonoBehaviour b in Live()) Call(b, "LateUpdate");
+        foreach (MonoBehaviour b in Started()) Call(b, "Update");
+        foreach (MonoBehaviour b in Started()) Call(b, "LateUpdate");
         foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
         {
             Event.current.type = type;
-            foreach (MonoBehaviour b in Live()) Call(b, "OnGUI");
+            foreach (MonoBehaviour b in Started()) Call(b, "OnGUI");
         }
         Time.time += Time.deltaTime;
     }

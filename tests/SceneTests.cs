@@ -190,18 +190,24 @@ public class SceneTests
     }
 
     [Fact]
-    public void ViewportCameraTakesItsRectFromTheAnchors()
+    public void ViewportAddedByMainLuaStartsBeforeItsFirstLateUpdateAndTakesItsRectFromTheAnchors()
     {
-        Camera camera = null;
-        Run.Script("", 2, setup: () =>
+        GameObject viewport = null;
+        string output = Run.Script(Find + @"
+            local viewport = CsFindType('UIViewport')
+            local ui = cs_Base:RunFunc('UnityEngine.GameObject', 'AddComponent', find('Viewport'), {viewport}, nil, nil, 'UnityEngine')
+            for _, name in ipairs({'topLeft', 'bottomRight'}) do
+                local field = cs_Base:RunFunc('System.Type', 'GetField', viewport, {name}, nil, nil, nil)
+                cs_Base:RunFunc('System.Reflection.FieldInfo', 'SetValue', field, {ui, CsGetComponent(find(name), CsFindType('UnityEngine.Transform'))}, nil, nil, nil)
+            end", 3, setup: () =>
         {
             Make("Main Camera").AddComponent<Camera>();
-            GameObject viewport = Make("Viewport");
-            UIViewport ui = viewport.AddComponent<UIViewport>();
-            camera = viewport.GetComponent<Camera>();
-            ui.topLeft = Make("TopLeft", -320 / 72f, 1).transform;
-            ui.bottomRight = Make("BottomRight", 320 / 72f, -3).transform;
+            viewport = Make("Viewport");
+            Make("topLeft", -320 / 72f, 1);
+            Make("bottomRight", 320 / 72f, -3);
         });
+        Assert.DoesNotContain("Exception", output);
+        Camera camera = viewport.GetComponent<Camera>();
         Rect r = camera.rect;
         Near(new Vector3(0.25f, 0.2f, 0), new Vector3(r.x, r.y, 0));
         Near(new Vector3(0.5f, 0.4f, 0.4f), new Vector3(r.width, r.height, camera.orthographicSize));
