@@ -33,7 +33,15 @@ public class LuaManager : MonoBehaviour
         {
             AddError(new LuaError { error = e.Message, traceBack = e.traceback });
         }
-        GuiManager.init();
+        // A main.lua that failed before it made the GUI table gets no GUI functions; its error is
+        // handed on with the others on the next frame.
+        LuaDLL.lua_getglobal(luaState, "GUI");
+        bool hasGui = LuaDLL.lua_type(luaState, -1) == LuaTypes.LUA_TTABLE;
+        LuaDLL.lua_pop(luaState, 1);
+        if (hasGui)
+        {
+            GuiManager.init();
+        }
         IsInit = true;
     }
 
@@ -41,6 +49,10 @@ public class LuaManager : MonoBehaviour
     void OnDestroy()
     {
         IsInit = false;
+        if (mLua == null)
+        {
+            return;
+        }
         mLua.Dispose();
         mLua = null;
         luaState = IntPtr.Zero;

@@ -13,6 +13,7 @@ public class StartTests
         int scriptLabel = output.IndexOf("GUI.Label (10, 10, 300, 30) hello from main.lua");
         Assert.True(logo >= 0 && label > logo && update > label && scriptLabel > update, output);
         Assert.DoesNotContain("Exception", output);
+        Assert.DoesNotContain("Exception", Run.Script(null, 0, folder: System.IO.Path.Combine(Run.PlayerDir, "lua")));
     }
 
     [Fact]
@@ -23,6 +24,17 @@ public class StartTests
         Assert.Contains("main.lua:4: boom\nstack traceback:", output);
         Assert.True(output.IndexOf("ErrorLog") < output.IndexOf("update 2"), output);
         Assert.Contains("update 3", output);
+
+        string folder = Run.NewFolder();
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "bad.lua"), "local x = = 1");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "main.lua"), "local x = = 1");
+        output = Run.Script(null, 3, folder: folder);
+        Assert.Contains(System.IO.Path.Combine(folder, "main.lua") + ":1: unexpected symbol near '='", output);
+        Assert.DoesNotContain("正在进入场景", output.Substring(output.IndexOf("unexpected symbol")));
+        Assert.DoesNotContain("Exception", output);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "main.lua"), "function ErrorLog(t) CsPrint('ErrorLog: ' .. t) end\nrequire 'bad'");
+        output = Run.Script(null, 3, folder: folder);
+        Assert.Contains("ErrorLog: error loading module 'bad'", output);
     }
 
     [Fact]
@@ -32,9 +44,11 @@ public class StartTests
             local ok, e = pcall(HHByteArray.New)
             CsPrint(tostring(ok) .. ' ' .. e)
             ok, e = pcall(CsStringSub, 'abc', 5, 9)
-            CsPrint(tostring(ok) .. ' ' .. e)");
+            CsPrint(tostring(ok) .. ' ' .. e)
+            CsPrint(select(2, pcall(DelegateFactory.Action, 5)))");
         Assert.Contains("false invalid arguments to method: HHByteArray.New", output);
         Assert.Contains("false System.ArgumentOutOfRangeException", output);
+        Assert.Contains("(function expected, got number)", output);
     }
 
     [Fact]

@@ -29,7 +29,7 @@ public static class LuaScriptMgr
 
     static string TypeName(IntPtr L, int index)
     {
-        return LuaDLL.lua_type(L, index).ToString().Substring(6).ToLowerInvariant();
+        return LuaDLL.lua_type(L, index).ToString().Substring(5).ToLowerInvariant();
     }
 
     static Exception BadArgument(IntPtr L, int index, string expected)
