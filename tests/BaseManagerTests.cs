@@ -136,7 +136,7 @@ public class BaseManagerTests
                 listener = go.AddComponent<AudioListener>();
                 shot = new GameObject("Shot").AddComponent<AudioSource>();
             });
-        Assert.Single(shot.oneShots);
+        Assert.Equal(0.5f, Assert.Single(shot.oneShots).volume);
         Assert.Equal((null, 0.25f, true), (loop.clip, loop.volume, loop.isPlaying));
         Assert.False(shot.isPlaying);
         Assert.False(listener.enabled);

@@ -51,11 +51,13 @@ public class GuiTests
                 n = n + 1
                 if n == 1 then once() end
                 CsPrint('button ' .. n .. ' ' .. tostring(GUI.CSButtonFunc_1(10, 10, 20, 20, 'ok')) .. ' ' .. tostring(GUI.CSButtonFunc_2(100, 100, 20, 20, 'other', style)))
-            end", 4,
+                CsPrint('input ' .. n .. ' ' .. GUI.CSTextFieldFunc(100, 100, 20, 20, 'ab', style) .. ' ' .. GUI.CSPasswordFieldFunc(100, 100, 20, 20, 'ab', '*', style) .. ' ' .. GUI.CSHorizontalSliderFunc(100, 100, 20, 20, 0, 0, 10, style, style))
+            end", 7,
             between: i =>
             {
-                Event.current.type = i == 2 ? EventType.Layout : EventType.MouseUp;
-                Event.current.mousePosition = i == 3 ? new Vector2(15, 15) : new Vector2(105, 105);
+                Event.current.type = i == 2 ? EventType.Layout : i == 4 || i == 5 ? EventType.KeyDown : i == 6 ? EventType.MouseDown : EventType.MouseUp;
+                Event.current.mousePosition = i == 3 ? new Vector2(15, 15) : i == 6 ? new Vector2(115, 105) : new Vector2(105, 105);
+                Event.current.character = i == 4 ? 'c' : '\b';
             });
         Assert.Contains("text typed password secret", output);
         Assert.Contains("GUI.PasswordField (0, 0, 10, 10) ******", output);
@@ -66,6 +68,11 @@ public class GuiTests
         Assert.Contains("button 1 false true", output);
         Assert.Contains("button 2 false false", output);
         Assert.Contains("button 3 true false", output);
+        Assert.Contains("input 3 ab ab 0", output);
+        Assert.Contains("GUI.PasswordField (100, 100, 20, 20) ***\n", output);
+        Assert.Contains("input 4 abc abc 0", output);
+        Assert.Contains("input 5 a a 0", output);
+        Assert.Contains("input 6 ab ab 7.5", output);
     }
 
     [Fact]
@@ -134,30 +141,39 @@ public class GuiTests
     }
 
     [Fact]
-    public void WebViewShowsHidesAndClosesOnAMessage()
+    public void WebViewShowsHidesClosesOnAMessageOrTheBackKeyAndReportsAFailedLoad()
     {
-        UniWebView first = null, second = null;
+        UniWebView first = null, second = null, third = null, fourth = null;
         bool firstShown = false, firstHidden = false, secondShown = false, secondClosed = false;
+        string page = System.IO.Path.Combine(Run.PlayerDir, "metadata.txt");
         string output = Run.Script(@"
             local asArgs = {'System.Convert', 'ToString', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32'}
             local n = 0
             function Update()
                 n = n + 1
-                if n == 1 then cs_Base:RunStaticFunc('HHWebView', 'ShowWeb', {'http://127.0.0.1/page', 1, 2, 3, 4}, asArgs, nil, nil) end
+                if n == 1 then cs_Base:RunStaticFunc('HHWebView', 'ShowWeb', {'" + page + @"', 1, 2, 3, 4}, asArgs, nil, nil) end
                 if n == 3 then cs_Base:RunStaticFunc('HHWebView', 'HideWeb', {}, nil, nil, nil) end
                 if n == 4 then cs_Base:RunStaticFunc('HHWebView', 'ShowWeb', {'uniwebview://close?from=page', 0, 0, 0, 0}, asArgs, nil, nil) end
-            end", 7,
+                if n == 6 then CsPrint('loaded') end
+                if n == 6 or n == 7 then cs_Base:RunStaticFunc('HHWebView', 'ShowWeb', {'http://127.0.0.1:1/page', 0, 0, 0, 0}, asArgs, nil, nil) end
+            end", 10,
             between: i =>
             {
                 if (i == 2) { first = LastView(); firstShown = first.shown; }
                 if (i == 4) firstHidden = !first.shown;
                 if (i == 5) { second = LastView(); secondShown = second.shown; }
                 if (i == 6) secondClosed = !second.shown;
+                if (i == 7) third = LastView();
+                if (i == 8) { fourth = LastView(); Input.keysDown.Add(KeyCode.Escape); }
+                if (i == 9) Input.keysDown.Clear();
             });
         Assert.True(firstShown && firstHidden && secondShown && secondClosed);
         Assert.NotSame(first, second);
-        Assert.Equal(("http://127.0.0.1/page", 1, 2, 3, 4), (first.url, first.insets.top, first.insets.left, first.insets.bottom, first.insets.right));
+        Assert.Equal((page, 1, 2, 3, 4), (first.url, first.insets.top, first.insets.left, first.insets.bottom, first.insets.right));
         Assert.Contains("uniwebview://close?from=page", output);
+        Assert.DoesNotContain("Something wrong", output.Substring(0, output.IndexOf("loaded")));
+        Assert.Contains("Something wrong in webview loading: Connection refused", output);
+        Assert.True(third.shown && !fourth.shown);
         Assert.DoesNotContain("ErrorLog", output);
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for the web-view plug-in (UniWebView): it shows no page. It keeps its url, shown state
-// and insets (asked for when shown); on the frame after Load it reports the load as complete, or,
-// for a uniwebview://<path>?... address, delivers it as a message with that path.
+// and insets (asked for when shown); on the frame after Load it fetches the address as WWW does and
+// reports the load as complete or failed with the error's message, or, for a uniwebview://<path>?...
+// address, delivers it as a message with that path. While shown, the back key (Escape) asks
+// OnWebViewShouldClose and hides the view when it answers true.
 using System;
 using UnityEngine;
 
@@ -68,6 +70,10 @@ public class UniWebView : MonoBehaviour
 
     void Update()
     {
+        if (shown && Input.GetKeyDown(KeyCode.Escape) && OnWebViewShouldClose != null && OnWebViewShouldClose(this))
+        {
+            Hide(false, UniWebViewTransitionEdge.None, 0, null);
+        }
         string address = loading;
         loading = null;
         if (address == null) return;
@@ -77,7 +83,9 @@ public class UniWebView : MonoBehaviour
         }
         else if (OnLoadComplete != null)
         {
-            OnLoadComplete(this, true, null);
+            WWW page = new WWW(address);
+            System.Threading.SpinWait.SpinUntil(() => page.isDone);
+            OnLoadComplete(this, page.error == null, page.error);
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the game engine (UnityEngine): time, screen, input, logging, the camera, picking,
-// assets, sound and particles. Plain: it keeps what it is told and computes only what is cheap.
+// assets, sound and particles. Plain: it keeps what it is told and computes only what is cheap. The
+// current Event carries a typed character; an AudioSource keeps each one-shot's clip with its volume.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,6 +68,7 @@ namespace UnityEngine
         public static Event current = new Event();
         public EventType type = EventType.Layout;
         public Vector2 mousePosition;
+        public char character;
     }
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
@@ -226,10 +228,10 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool isPlaying;
-        public readonly List<AudioClip> oneShots = new List<AudioClip>();
+        public readonly List<(AudioClip clip, float volume)> oneShots = new List<(AudioClip clip, float volume)>();
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip, float volume) { oneShots.Add(clip); }
+        public void PlayOneShot(AudioClip clip, float volume) { oneShots.Add((clip, volume)); }
     }
 
     public class AudioListener : Behaviour { }

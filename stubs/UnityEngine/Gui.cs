@@ -1,5 +1,7 @@
 // Stand-in for the game engine (UnityEngine): immediate-mode GUI. Each draw call prints one line
-// (what and where) instead of drawing; controls give back what the engine would with no input.
+// (what and where) instead of drawing; controls give back what the engine would with no input, but
+// for a KeyDown event over a text field, which types its character ('\b' removes the last one), and
+// a MouseDown or MouseDrag over a slider, which sets the value under the mouse's x.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -134,20 +136,36 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text) { return Button(position, text, null); }
 
+        /// <summary>The text with the current KeyDown event's character typed in, if the mouse is over it.</summary>
+        static string Typed(Rect position, string text)
+        {
+            Event e = Event.current;
+            if (e.type != EventType.KeyDown || !position.Contains(e.mousePosition)) return text;
+            text = text ?? "";
+            return e.character == '\b' ? text.Substring(0, Math.Max(0, text.Length - 1)) : text + e.character;
+        }
+
         public static string PasswordField(Rect position, string password, char maskChar, GUIStyle style)
         {
+            password = Typed(position, password);
             Print("GUI.PasswordField", position, new string(maskChar, (password ?? "").Length));
             return password;
         }
 
         public static string TextField(Rect position, string text, GUIStyle style)
         {
+            text = Typed(position, text);
             Print("GUI.TextField", position, text);
             return text;
         }
 
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
         {
+            Event e = Event.current;
+            if ((e.type == EventType.MouseDown || e.type == EventType.MouseDrag) && position.Contains(e.mousePosition))
+            {
+                value = leftValue + (e.mousePosition.x - position.x) / position.width * (rightValue - leftValue);
+            }
             float v = Mathf.Clamp(value, Math.Min(leftValue, rightValue), Math.Max(leftValue, rightValue));
             Print("GUI.HorizontalSlider", position, v.ToString(CultureInfo.InvariantCulture));
             return v;
