@@ -72,7 +72,7 @@ public class Path {
     /// A tie goes after the existing equal entries. 5 means the distance is too far to keep.
     /// </summary>
     public int GetInsertIndex(int[] pathDis, int dis) {
-        if(dis > pathDis[4]) {
+        if(dis >= pathDis[4]) {
             return 5;
         }
         else if(dis < pathDis[0]) {
@@ -159,57 +159,57 @@ public class Path {
         while(openWay.Count > 0 && !find) {
             PathPoint currentPathPoint = openWay[0];
             openWay.RemoveAt(0);
+            // The end is found when it leaves the open list, so a shorter way to it that is
+            // seen later still replaces a longer one.
+            if(currentPathPoint == end) {
+                find = true;
+                break;
+            }
             
             foreach (PathLine item in currentPathPoint.PathLineList) {
                 PathPoint targetPoint = item.endPoint;
-                if(targetPoint == end) {
-                    targetPoint.parent = item;
-                    find = true;
-                }
-                else {
-                    int a, b, d, g, h;
-                    a = currentPathPoint.x - targetPoint.x;
-                    b = currentPathPoint.y - targetPoint.y;
-                    // A reverse line crosses the seam, so its horizontal span is mWidth minus the
-                    // direct gap. From 95 to 5 with width 100 this gives 10.
-                    if(item.reverse) {
-                        if(currentPathPoint.x > targetPoint.x) {
-                            a = targetPoint.x - currentPathPoint.x + this.mWidth;
-                        }
-                        else {
-                            a = currentPathPoint.x - targetPoint.x + this.mWidth;
-                        }
-                    }
-                    d = (int)System.Math.Sqrt(a * a + b * b);
-
-                    // An already reached point is queued again only on a strictly shorter G.
-                    if(usedWay.ContainsKey(targetPoint.id)) {
-                        if(currentPathPoint.G + d >= targetPoint.G) {
-                            continue;
-                        }
-                    }
-
-                    g = currentPathPoint.G + d;
-                    int _a = 0;
-                    // The heuristic is Manhattan distance, taking the shorter way around the seam.
-                    if(targetPoint.x < end.x) {
-                        int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
-                        int _a2 = Mathf.Abs(targetPoint.x - end.x + this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
-                        _a = System.Math.Min(_a1, _a2);
+                int a, b, d, g, h;
+                a = currentPathPoint.x - targetPoint.x;
+                b = currentPathPoint.y - targetPoint.y;
+                // A reverse line crosses the seam, so its horizontal span is mWidth minus the
+                // direct gap. From 95 to 5 with width 100 this gives 10.
+                if(item.reverse) {
+                    if(currentPathPoint.x > targetPoint.x) {
+                        a = targetPoint.x - currentPathPoint.x + this.mWidth;
                     }
                     else {
-                        int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
-                        int _a2 = Mathf.Abs(targetPoint.x - end.x - this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
-                        _a = System.Math.Min(_a1, _a2);
+                        a = currentPathPoint.x - targetPoint.x + this.mWidth;
                     }
-                    h = _a;
-                    targetPoint.G = g;
-                    targetPoint.H = h;
-                    targetPoint.F = g + h;
-                    targetPoint.parent = item;
-                    usedWay[targetPoint.id] = true;
-                    this.OpenInsert(openWay, targetPoint);
                 }
+                d = (int)System.Math.Sqrt(a * a + b * b);
+
+                // An already reached point is queued again only on a strictly shorter G.
+                if(usedWay.ContainsKey(targetPoint.id)) {
+                    if(currentPathPoint.G + d >= targetPoint.G) {
+                        continue;
+                    }
+                }
+
+                g = currentPathPoint.G + d;
+                int _a = 0;
+                // The heuristic is Manhattan distance, taking the shorter way around the seam.
+                if(targetPoint.x < end.x) {
+                    int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
+                    int _a2 = Mathf.Abs(targetPoint.x - end.x + this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
+                    _a = System.Math.Min(_a1, _a2);
+                }
+                else {
+                    int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
+                    int _a2 = Mathf.Abs(targetPoint.x - end.x - this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
+                    _a = System.Math.Min(_a1, _a2);
+                }
+                h = _a;
+                targetPoint.G = g;
+                targetPoint.H = h;
+                targetPoint.F = g + h;
+                targetPoint.parent = item;
+                usedWay[targetPoint.id] = true;
+                this.OpenInsert(openWay, targetPoint);
             }
         }
         if(find) {

@@ -59,10 +59,16 @@ public class PathTests
             m:SetGrid(g, 10, 10, 1)
             m:AddPathPoint(1, 25, 85) m:AddPathPoint(2, 5, 85) m:AddPathPoint(3, 75, 85)
             m:AddPathLine(1, 2, false) m:AddPathLine(2, 3, true)
-            local r = m:FindPath(25, 15, 75, 15)
-            local t = {} for i = 0, r.Length - 1 do t[#t + 1] = r[i] end
-            CsPrint('seam ' .. table.concat(t, ','))");
+            m:AddPathPoint(4, 85, 85)
+            m:AddPathLine(1, 4, false) m:AddPathLine(2, 4, true)
+            for _, ex in ipairs({75, 85}) do
+                local r = m:FindPath(25, 15, ex, 15)
+                local t = {} for i = 0, r.Length - 1 do t[#t + 1] = r[i] end
+                CsPrint('seam ' .. table.concat(t, ','))
+            end");
         Assert.Contains("seam 25,15,25,85,-25,85,-25,15", output);
+        // The direct line 1-4 (60) is longer than the way across the seam through 2 (20 + 20).
+        Assert.Contains("seam 25,15,25,85,-15,85,-15,15", output);
     }
 
     [Fact]
