@@ -41,10 +41,21 @@ public class HHSocket
         mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
         //固定检查本地是否支持IPv6
-        IPAddress[] ipv6s = Dns.GetHostAddresses(Config.NetworkCheckHost);
+        IPAddress[] ipv6s;
+        try
+        {
+            ipv6s = Dns.GetHostAddresses(Config.NetworkCheckHost);
+        }
+        catch (SocketException)
+        {
+            // Offline or unresolved: no answer, so the socket is IPv4.
+            ipv6s = new IPAddress[0];
+        }
+        // The socket made above is closed before either branch replaces it.
+        mSocket.Close();
 
         //检查是否是IPv6网络
-        if(ipv6s[0].AddressFamily == AddressFamily.InterNetworkV6){
+        if(ipv6s.Length > 0 && ipv6s[0].AddressFamily == AddressFamily.InterNetworkV6){
             UnityEngine.Debug.Log("Connect InterNetworkV6");
             mSocket = new Socket(AddressFamily.InterNetworkV6, SocketType.Stream, ProtocolType.Tcp);
         }else{

@@ -26,9 +26,9 @@ public class SocketTests
             if CsSocketConnected(s) and not sent then sent = true send(10, 'first') send(11, 'second') end
         end";
 
-    static string RunClient(int port, string until)
+    static string RunClient(int port, string until, Action setup = null)
     {
-        return Run.Script(Client.Replace("PORT", port.ToString()), 500, between: i => Thread.Sleep(10), until: until);
+        return Run.Script(Client.Replace("PORT", port.ToString()), 500, setup, between: i => Thread.Sleep(10), until: until);
     }
 
     [Fact]
@@ -49,7 +49,8 @@ public class SocketTests
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        string output = RunClient(port, "ConnectFailure");
+        // A check host that does not resolve leaves the socket on IPv4.
+        string output = RunClient(port, "ConnectFailure", () => Config.NetworkCheckHost = "nohost.invalid");
         Assert.True(output.Contains("event ConnectFailure nil"), output);
     }
 
