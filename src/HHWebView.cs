@@ -22,7 +22,13 @@ public class HHWebView
         {
             webViewObject = new GameObject("WebView");
         }
-        // Each call adds another component, even when a "WebView" object already exists.
+        // Each call adds another component; the one left by an earlier call is destroyed first,
+        // so hidden views do not pile up on the "WebView" object.
+        UniWebView oldView = webViewObject.GetComponent<UniWebView>();
+        if (oldView != null)
+        {
+            UnityEngine.Object.Destroy(oldView);
+        }
         webView = webViewObject.AddComponent<UniWebView>();
         webView.OnLoadComplete += OnLoadComplete;
         webView.OnReceivedMessage += OnReceivedMessage;

@@ -145,6 +145,7 @@ public class GuiTests
     {
         UniWebView first = null, second = null, third = null, fourth = null;
         bool firstShown = false, firstHidden = false, secondShown = false, secondClosed = false;
+        int views = 0;
         string page = System.IO.Path.Combine(Run.PlayerDir, "metadata.txt");
         string output = Run.Script(@"
             local asArgs = {'System.Convert', 'ToString', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32', 'System.Convert', 'ToInt32'}
@@ -165,7 +166,7 @@ public class GuiTests
                 if (i == 6) secondClosed = !second.shown;
                 if (i == 7) third = LastView();
                 if (i == 8) { fourth = LastView(); Input.keysDown.Add(KeyCode.Escape); }
-                if (i == 9) Input.keysDown.Clear();
+                if (i == 9) { Input.keysDown.Clear(); views = UnityEngine.Object.FindObjectsOfType(typeof(UniWebView)).Length; }
             });
         Assert.True(firstShown && firstHidden && secondShown && secondClosed);
         Assert.NotSame(first, second);
@@ -173,7 +174,8 @@ public class GuiTests
         Assert.Contains("uniwebview://close?from=page", output);
         Assert.DoesNotContain("Something wrong", output.Substring(0, output.IndexOf("loaded")));
         Assert.Contains("Something wrong in webview loading: Connection refused", output);
-        Assert.True(third.shown && !fourth.shown);
+        // Each show destroys the view left by the one before, so one view is left after four shows.
+        Assert.True(third == null && !fourth.shown && views == 1);
         Assert.DoesNotContain("ErrorLog", output);
     }
 }
