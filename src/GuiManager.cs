@@ -116,6 +116,8 @@ public class GuiManager : MonoBehaviour
     private static LuaCSFunction CSCalcHeightFunc;
     private static LuaCSFunction CSCalcSizeFunc;
     private static LuaCSFunction CSRotateAroundPivot;
+    private static LuaCSFunction CSAddPanel;
+    private static LuaCSFunction CSRemovePanel;
 
     /// <summary>
     /// Registers every binding into the global GUI table. It must run after LuaManager.luaState
@@ -233,12 +235,14 @@ public class GuiManager : MonoBehaviour
         LuaDLL.lua_settable(LuaManager.luaState, -3);
 
 
+        CSAddPanel = new LuaCSFunction(AddPanel);
         LuaDLL.lua_pushstring(LuaManager.luaState, "CSAddPanel");
-        LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, new LuaCSFunction(AddPanel));
+        LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CSAddPanel);
         LuaDLL.lua_settable(LuaManager.luaState, -3);
 
+        CSRemovePanel = new LuaCSFunction(RemovePanel);
         LuaDLL.lua_pushstring(LuaManager.luaState, "CSRemovePanel");
-        LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, new LuaCSFunction(RemovePanel));
+        LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CSRemovePanel);
         LuaDLL.lua_settable(LuaManager.luaState, -3);
 
         // Empties the stack, which drops the GUI table left there by lua_getglobal.
