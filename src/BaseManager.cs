@@ -123,7 +123,7 @@ public class BaseManager
         // Registers the log hook before any script functions are bound, so errors raised during
         // the binding below are also recorded.
         Application.RegisterLogCallback(new Application.LogCallback(LogCallback));
-        //get components ≥ㄒ
+        //get components
         CsGetName = GetName;
         CsSetName = SetName;
         CsSetMaterial = SetMaterial;
@@ -153,7 +153,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsSetMaterial);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsSetMaterial");
 
-        //set property of transform ≥ㄒ
+        //set property of transform
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsSetActive);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsSetActive");
 
@@ -166,7 +166,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsRotate);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsRotate");
 
-        //find component ≥ㄒ
+        //find component
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsWorldToScreenPoint);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsWorldToScreenPoint");
 
@@ -201,7 +201,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsSetActive);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsSetActive");
 
-        // byte  ≥ㄒ
+        // byte
         CsByteClear = HHByteArray.LuaClear;
         CsByteJoinShort = HHByteArray.LuaJoinShort;
         CsByteReadBool = HHByteArray.LuaReadBool;
@@ -267,7 +267,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsByteGetLength);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsByteGetLength");
 
-        //Socket  ≥ㄒ
+        //Socket
         CsSocketSendData = HHSocket.LuaSendData;
         CsSocketUpdate = HHSocket.LuaUpdate;
         CsSocketConnected = HHSocket.LuaSocketConnected;
@@ -279,7 +279,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsSocketConnected);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsSocketConnected");
 
-        //CRC   ≥ㄒ
+        //CRC
         CsCrc = CRC16.LuaCrc;
         CsCrcReset = CRC16.LuaReset;
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsCrc);
@@ -287,7 +287,7 @@ public class BaseManager
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsCrcReset);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsCrcReset");
 
-        //physics  ≥ㄒ
+        //physics
         CsRaycast = HHPhysics.LuaRaycast;
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsRaycast);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsRaycast");
@@ -364,7 +364,7 @@ public class BaseManager
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsAnimationPlay");
 
 
-        //Audio  ≥ㄒ
+        //Audio
         CsAudioStop = AudioManager.LuaAudioStop;
         LuaDLL.lua_pushstdcallcfunction(LuaManager.luaState, CsAudioStop);
         LuaDLL.lua_setglobal(LuaManager.luaState, "CsAudioStop");
@@ -735,24 +735,23 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Emit(IntPtr luaState)
     {
-        ParticleEmitter PE1 = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
-        float l1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float l2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float l3 = (float)LuaDLL.lua_tonumber(luaState, 4);
-        float l4 = (float)LuaDLL.lua_tonumber(luaState, 5);
-        float l5 = (float)LuaDLL.lua_tonumber(luaState, 6);
-        float l6 = (float)LuaDLL.lua_tonumber(luaState, 7);
-        float l7 = (float)LuaDLL.lua_tonumber(luaState, 8);
-        float l8 = (float)LuaDLL.lua_tonumber(luaState, 9);
-        float l9 = (float)LuaDLL.lua_tonumber(luaState, 10);
-        float l10 = (float)LuaDLL.lua_tonumber(luaState, 11);
+        ParticleEmitter emitter = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
+        float posX = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float posY = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float posZ = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float velX = (float)LuaDLL.lua_tonumber(luaState, 5);
+        float velY = (float)LuaDLL.lua_tonumber(luaState, 6);
+        float velZ = (float)LuaDLL.lua_tonumber(luaState, 7);
+        float size = (float)LuaDLL.lua_tonumber(luaState, 8);
+        float energy = (float)LuaDLL.lua_tonumber(luaState, 9);
+        float rotation = (float)LuaDLL.lua_tonumber(luaState, 10);
+        float angularVelocity = (float)LuaDLL.lua_tonumber(luaState, 11);
         LuaDLL.lua_pop(luaState, 11);
 
-        // Arguments after the emitter are position x, y, z, velocity x, y, z, then size, energy,
-        // rotation and angular velocity. The color is always the static black.
-        tVector3.Set(l1, l2, l3);
-        tVector3_2.Set(l4, l5, l6);
-        PE1.Emit(tVector3, tVector3_2, l7, l8, color, l9, l10);
+        // The color is always the static black.
+        tVector3.Set(posX, posY, posZ);
+        tVector3_2.Set(velX, velY, velZ);
+        emitter.Emit(tVector3, tVector3_2, size, energy, color, rotation, angularVelocity);
 
         return 0;
     }
@@ -760,21 +759,21 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int TranslateParticle(IntPtr luaState)
     {
-        ParticleEmitter PE1 = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
-        float l1 = (float)LuaDLL.lua_tonumber(luaState, 2);
+        ParticleEmitter emitter = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
+        float offsetX = (float)LuaDLL.lua_tonumber(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 
-        int count = PE1.particleCount;
+        int count = emitter.particleCount;
         // The particles array is a copy, so it is read once, each particle is moved in it, and it
         // is given back to the emitter.
-        Particle[] particles = PE1.particles;
+        Particle[] particles = emitter.particles;
         for (int i = 0; i < count; ++i)
         {
             tVector3 = particles[i].position;
-            tVector3.x += l1;
+            tVector3.x += offsetX;
             particles[i].position = tVector3;
         }
-        PE1.particles = particles;
+        emitter.particles = particles;
 
         return 0;
     }
@@ -782,10 +781,10 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int ClearParticle(IntPtr luaState)
     {
-        ParticleEmitter PE1 = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
+        ParticleEmitter emitter = (ParticleEmitter)LuaState.tonetobject(luaState, 1);
         LuaDLL.lua_pop(luaState, 1);
 
-        PE1.ClearParticles();
+        emitter.ClearParticles();
 
         return 0;
     }
@@ -856,7 +855,7 @@ public class BaseManager
         return 0;
     }
 
-    //gameobject ≥ㄒ
+    //gameobject
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int SetName(IntPtr luaState)
     {
@@ -890,7 +889,7 @@ public class BaseManager
         return 0;
     }
 
-    //transform ≥ㄒ
+    //transform
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int FindChild(IntPtr luaState)
     {
@@ -914,12 +913,12 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int GetComponent(IntPtr luaState)
     {
-        GameObject tran = (GameObject)LuaState.tonetobject(luaState, 1);
+        GameObject go = (GameObject)LuaState.tonetobject(luaState, 1);
         Type type = (Type)LuaState.tonetobject(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 
 
-        Component component = tran.GetComponent(type);
+        Component component = go.GetComponent(type);
         // The Equals(null) test treats a destroyed component as missing.
         if (component == null || component.Equals(null))
         {
@@ -950,11 +949,11 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int GetComponentInChildren(IntPtr luaState)
     {
-        GameObject tran = (GameObject)LuaState.tonetobject(luaState, 1);
+        GameObject go = (GameObject)LuaState.tonetobject(luaState, 1);
         Type type = (Type)LuaState.tonetobject(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 
-        Component component = tran.GetComponentInChildren(type);
+        Component component = go.GetComponentInChildren(type);
         if (component == null || component.Equals(null))
         {
             return 0;
@@ -1006,14 +1005,14 @@ public class BaseManager
     static int SetPosition(IntPtr luaState)
     {
         Transform trans = (Transform)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float x = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float y = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float z = (float)LuaDLL.lua_tonumber(luaState, 4);
         LuaDLL.lua_pop(luaState, 4);
 
         // tVector3 is a shared static scratch vector. Every bridge function that uses it
         // overwrites it, so it holds no value between calls.
-        tVector3.Set(x1, x2, x3);
+        tVector3.Set(x, y, z);
         trans.position = tVector3;
 
         return 0;
@@ -1023,12 +1022,12 @@ public class BaseManager
     static int SetScale(IntPtr luaState)
     {
         Transform trans = (Transform)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float x = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float y = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float z = (float)LuaDLL.lua_tonumber(luaState, 4);
         LuaDLL.lua_pop(luaState, 4);
 
-        tVector3.Set(x1, x2, x3);
+        tVector3.Set(x, y, z);
         trans.localScale = tVector3;
 
         return 0;
@@ -1037,12 +1036,12 @@ public class BaseManager
     static int Rotate(IntPtr luaState)
     {
         Transform trans = (Transform)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float x = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float y = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float z = (float)LuaDLL.lua_tonumber(luaState, 4);
         LuaDLL.lua_pop(luaState, 4);
 
-        trans.Rotate(x1, x2, x3);
+        trans.Rotate(x, y, z);
 
         return 0;
     }
@@ -1053,12 +1052,12 @@ public class BaseManager
     public static int WorldToScreenPoint(IntPtr luaState)
     {
         Camera cam = (Camera)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float x = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float y = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float z = (float)LuaDLL.lua_tonumber(luaState, 4);
         LuaDLL.lua_pop(luaState, 4);
 
-        tVector3.Set(x1, x2, x3);
+        tVector3.Set(x, y, z);
         tVector3 = cam.WorldToScreenPoint(tVector3);
         LuaDLL.lua_pushnumber(luaState, tVector3.x);
         LuaDLL.lua_pushnumber(luaState, tVector3.y);
@@ -1070,12 +1069,12 @@ public class BaseManager
     public static int ScreenPointToRay(IntPtr luaState)
     {
         Camera cam = (Camera)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float x = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float y = (float)LuaDLL.lua_tonumber(luaState, 3);
         LuaDLL.lua_pop(luaState, 3);
 
         // The ray starts on the camera's near plane, so z is set to 0.
-        tVector3.Set(x1, x2, 0);
+        tVector3.Set(x, y, 0);
         Ray ray = cam.ScreenPointToRay(tVector3);
         LuaState.pushnetobject(luaState, ray);
 
@@ -1189,16 +1188,16 @@ public class BaseManager
         // Color is a struct, so only the unboxed copy is changed. The new color is pushed back as
         // the result, and the object that was passed in keeps its values.
         Color tColor = (Color)LuaState.tonetobject(luaState, 1);
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 4);
-        float x4 = (float)LuaDLL.lua_tonumber(luaState, 5);
+        float r = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float g = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float b = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float a = (float)LuaDLL.lua_tonumber(luaState, 5);
         LuaDLL.lua_pop(luaState, 5);
 
-        tColor.r = x1;
-        tColor.g = x2;
-        tColor.b = x3;
-        tColor.a = x4;
+        tColor.r = r;
+        tColor.g = g;
+        tColor.b = b;
+        tColor.a = a;
 
         LuaState.pushnetobject(luaState, tColor);
 
@@ -1207,13 +1206,13 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int CreateColor(IntPtr luaState)
     {
-        float x1 = (float)LuaDLL.lua_tonumber(luaState, 1);
-        float x2 = (float)LuaDLL.lua_tonumber(luaState, 2);
-        float x3 = (float)LuaDLL.lua_tonumber(luaState, 3);
-        float x4 = (float)LuaDLL.lua_tonumber(luaState, 4);
+        float r = (float)LuaDLL.lua_tonumber(luaState, 1);
+        float g = (float)LuaDLL.lua_tonumber(luaState, 2);
+        float b = (float)LuaDLL.lua_tonumber(luaState, 3);
+        float a = (float)LuaDLL.lua_tonumber(luaState, 4);
         LuaDLL.lua_pop(luaState, 4);
 
-        Color tColor = new Color(x1, x2, x3, x4);
+        Color tColor = new Color(r, g, b, a);
 
         LuaState.pushnetobject(luaState, tColor);
 
@@ -1223,11 +1222,11 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Set3DText(IntPtr luaState)
     {
-        UILabel tImafon = (UILabel)LuaState.tonetobject(luaState, 1);
+        UILabel label = (UILabel)LuaState.tonetobject(luaState, 1);
         string tStr = LuaDLL.lua_tostring(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 
-        tImafon.text = tStr;
+        label.text = tStr;
 
         return 0;
     }
@@ -1235,12 +1234,12 @@ public class BaseManager
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     static int Set3DTextDepth(IntPtr luaState)
     {
-        UILabel tImafon = (UILabel)LuaState.tonetobject(luaState, 1);
+        UILabel label = (UILabel)LuaState.tonetobject(luaState, 1);
         int depth = (int)LuaDLL.lua_tonumber(luaState, 2);
 
         LuaDLL.lua_pop(luaState, 2);
 
-        tImafon.depth = depth;
+        label.depth = depth;
 
         return 0;
     }
@@ -1297,12 +1296,12 @@ public class BaseManager
     public static int LuaStringSub(IntPtr luaState)
     {
         string str = LuaDLL.lua_tostring(luaState, 1);
-        int vv = (int)LuaDLL.lua_tonumber(luaState, 2);
-        int kk = (int)LuaDLL.lua_tonumber(luaState, 3);
+        int start = (int)LuaDLL.lua_tonumber(luaState, 2);
+        int length = (int)LuaDLL.lua_tonumber(luaState, 3);
         LuaDLL.lua_pop(luaState, 3);
         // The second argument is a length, not an end index, and counting starts at 0. ("abcdef",
         // 1, 3) gives "bcd". Values out of range throw.
-        LuaDLL.lua_pushstring(luaState, str.Substring(vv, kk));
+        LuaDLL.lua_pushstring(luaState, str.Substring(start, length));
         return 1;
     }
 
