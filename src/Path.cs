@@ -191,19 +191,17 @@ public class Path {
                 }
 
                 g = currentPathPoint.G + d;
-                int _a = 0;
                 // The heuristic is Manhattan distance, taking the shorter way around the seam.
                 if(targetPoint.x < end.x) {
-                    int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
-                    int _a2 = Mathf.Abs(targetPoint.x - end.x + this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
-                    _a = System.Math.Min(_a1, _a2);
+                    int direct = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
+                    int acrossSeam = Mathf.Abs(targetPoint.x - end.x + this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
+                    h = System.Math.Min(direct, acrossSeam);
                 }
                 else {
-                    int _a1 = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
-                    int _a2 = Mathf.Abs(targetPoint.x - end.x - this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
-                    _a = System.Math.Min(_a1, _a2);
+                    int direct = Mathf.Abs(targetPoint.x - end.x) + Mathf.Abs(targetPoint.y - end.y);
+                    int acrossSeam = Mathf.Abs(targetPoint.x - end.x - this.mWidth) + Mathf.Abs(targetPoint.y - end.y);
+                    h = System.Math.Min(direct, acrossSeam);
                 }
-                h = _a;
                 targetPoint.G = g;
                 targetPoint.H = h;
                 targetPoint.F = g + h;
