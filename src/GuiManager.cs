@@ -750,7 +750,6 @@ public class GuiManager : MonoBehaviour
     private static int RotateAroundPivot(System.IntPtr luaState)
     {
         float arg1 = (float)LuaDLL.lua_tonumber(luaState, 1);
-        object testobject = LuaState.tonetobject(luaState, 2);
         Vector2 arg2 = LuaScriptMgr.GetVector2(luaState, 2);
         LuaDLL.lua_pop(luaState, 2);
 

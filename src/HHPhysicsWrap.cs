@@ -73,8 +73,8 @@ public class HHPhysicsWrap
 		// As in LuaRaycast2, the number argument is converted to a native pointer, and the int
 		// result is pushed back.
 		IntPtr arg0 = (IntPtr)LuaScriptMgr.GetNumber(L, 1);
-		int obj = HHPhysics.LuaRaycast(arg0);
-		LuaScriptMgr.Push(L, obj);
+		int o = HHPhysics.LuaRaycast(arg0);
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 
@@ -83,8 +83,8 @@ public class HHPhysicsWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		IntPtr arg0 = (IntPtr)LuaScriptMgr.GetNumber(L, 1);
-		int obj = HHPhysics.LuaRaycast2(arg0);
-		LuaScriptMgr.Push(L, obj);
+		int o = HHPhysics.LuaRaycast2(arg0);
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 }

@@ -84,7 +84,7 @@ public class HHSocket
         mSocket.Close();
     }
 
-    public void Connect(string ip, int port, int connetTime)
+    public void Connect(string ip, int port, int connectTime)
     {
         // A new connection starts with key and both indices at zero.
         Reset();
@@ -106,7 +106,7 @@ public class HHSocket
                 mSocket.Close();
             };
 			
-            SetTimeout(connetTime, act);
+            SetTimeout(connectTime, act);
         }
         catch (System.Exception ex)
         {
