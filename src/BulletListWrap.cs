@@ -8,13 +8,13 @@ public class BulletListWrap
 	{
 		LuaMethod[] regs = new LuaMethod[]
 		{
-			new LuaMethod("AddBullet", new LuaCSFunction(BulletListWrap.AddBullet)),
-			new LuaMethod("LuaAddBullet", new LuaCSFunction(BulletListWrap.LuaAddBullet)),
-			new LuaMethod("CleanAll", new LuaCSFunction(BulletListWrap.CleanAll)),
-			new LuaMethod("InvalidBulletById", new LuaCSFunction(BulletListWrap.InvalidBulletById)),
-			new LuaMethod("New", new LuaCSFunction(BulletListWrap._CreateBulletList)),
-			new LuaMethod("GetClassType", new LuaCSFunction(BulletListWrap.GetClassType)),
-			new LuaMethod("__eq", new LuaCSFunction(BulletListWrap.Lua_Eq))
+			new LuaMethod("AddBullet", AddBullet),
+			new LuaMethod("LuaAddBullet", LuaAddBullet),
+			new LuaMethod("CleanAll", CleanAll),
+			new LuaMethod("InvalidBulletById", InvalidBulletById),
+			new LuaMethod("New", _CreateBulletList),
+			new LuaMethod("GetClassType", GetClassType),
+			new LuaMethod("__eq", Lua_Eq)
 		};
 		LuaField[] fields = new LuaField[0];
 		LuaScriptMgr.RegisterLib(L, "BulletList", typeof(BulletList), regs, fields, typeof(UnityEngine.MonoBehaviour));
@@ -36,7 +36,7 @@ public class BulletListWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int GetClassType(IntPtr L)
 	{
-		LuaScriptMgr.Push(L, BulletListWrap.classType);
+		LuaScriptMgr.Push(L, classType);
 		return 1;
 	}
 
