@@ -73,6 +73,7 @@ public class LoaderTests
                 }
             }
             catch (SocketException) { }
+            catch (System.InvalidOperationException) { }
         }) { IsBackground = true }.Start();
         string url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port;
         string output = Load("load('http', '" + url + "/a.txt', false)\n" +
